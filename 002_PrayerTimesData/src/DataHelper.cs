@@ -278,7 +278,7 @@ namespace PrayerTimes.Data
             // inclusive start/end window. A missing start leaves the window open backwards, a
             // missing end leaves it open forwards, and both missing means always. Outside the
             // window, and for any other method, the zone's base offset is used.
-            if (Config.parameterConfig.daylightSaving == DaylightSavingMethod.SystemLocale) timezone = Config.parameterConfig.TimeZoneID.GetUtcOffset(new DateTime(year, month, day)).Hours;
+            if (Config.parameterConfig.daylightSaving == DaylightSavingMethod.SystemLocale) timezone = Config.parameterConfig.TimeZoneID.GetUtcOffset(new DateTime(year, month, day)).TotalHours;
             else if (Config.parameterConfig.daylightSaving == DaylightSavingMethod.Instances)
             {
                 if (Config.parameterConfig.DayLightSavingStart != null && Config.parameterConfig.DayLightSavingEnd == null)

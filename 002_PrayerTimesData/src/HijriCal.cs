@@ -34,14 +34,15 @@ namespace PrayerTimes.Data
                 // HijriCalendar only accepts an adjustment from -2 to 2. Anything else throws, and
                 // the method then returns "".
                 HijriCalendar.HijriAdjustment = AdjustDays;
-                dtfi.Calendar = HijriCalendar;
+                // Mono's ar-SA culture accepts only its Um al-Qura calendar here, so the day,
+                // month and year are taken from HijriCalendar and only the names from dtfi.
 
                 dtfi.ShortDatePattern = lShortdatepattern;
                 dtfi.LongDatePattern = lLongdatepattern;
                 dtfi.FullDateTimePattern = lFulldatetimepattern;
 
                 // Only the date part is formatted, so the time of DateConv has no effect.
-                return DateConv.Date.ToString("dd MMMM, yyyy", dtfi);
+                return HijriCalendar.GetDayOfMonth(DateConv.Date).ToString("00") + " " + dtfi.MonthGenitiveNames[HijriCalendar.GetMonth(DateConv.Date) - 1] + ", " + HijriCalendar.GetYear(DateConv.Date);
             }
             catch
             {
@@ -68,7 +69,8 @@ namespace PrayerTimes.Data
                 new System.Globalization.CultureInfo(culturename, true).DateTimeFormat;
 
                 HijriCalendar.HijriAdjustment = AdjustDays;
-                dtfi.Calendar = HijriCalendar;
+                // Mono's ar-SA culture accepts only its Um al-Qura calendar here, so the day,
+                // month and year are taken from HijriCalendar and only the names from dtfi.
 
                 // DateTimeFormatInfo needs exactly 13 month names. The last is empty because the
                 // Hijri calendar has twelve months.
@@ -84,7 +86,7 @@ namespace PrayerTimes.Data
                 dtfi.LongDatePattern = lLongdatepattern;
                 dtfi.FullDateTimePattern = lFulldatetimepattern;
 
-                return DateConv.Date.ToString("dd MMMM, yyyy", dtfi);
+                return HijriCalendar.GetDayOfMonth(DateConv.Date).ToString("00") + " " + dtfi.MonthGenitiveNames[HijriCalendar.GetMonth(DateConv.Date) - 1] + ", " + HijriCalendar.GetYear(DateConv.Date);
             }
             catch
             {
