@@ -24,7 +24,7 @@ namespace PrayerTimes
             // Recolouring reaches only combo boxes, date pickers and text boxes placed directly
             // inside a group box on the form itself; controls inside a group box nested in another
             // group box keep their colours.
-            if (Config.appConfig.AppTheme == ThemeType.Orange)
+            if (Config.appConfig.AppTheme == ThemeType.White)
             {
                 BackColor = Color.White;
                 foreach (var grp in this.Controls.OfType<GroupBox>())
@@ -48,7 +48,7 @@ namespace PrayerTimes
                     }
                 }
             }
-            else if (Config.appConfig.AppTheme == ThemeType.Green)
+            else if (Config.appConfig.AppTheme == ThemeType.LightGreen)
             {
                 BackColor = Color.LightGreen;
                 foreach (var grp in this.Controls.OfType<GroupBox>())

@@ -317,7 +317,7 @@ namespace PrayerTimes
         {
             InitializeComponent();
 
-            if (Config.appConfig.AppTheme == ThemeType.Silver)
+            if (Config.appConfig.AppTheme == ThemeType.White)
             {
                 // Theme Silver
                 this.BackColor = System.Drawing.Color.White;
@@ -345,7 +345,7 @@ namespace PrayerTimes
 
                 }
             }
-            else if (Config.appConfig.AppTheme == ThemeType.Green)
+            else if (Config.appConfig.AppTheme == ThemeType.LightGreen)
             {
                 this.BackColor = System.Drawing.Color.LightGreen;
                 // Theme Green

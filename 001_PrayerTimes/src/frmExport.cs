@@ -28,7 +28,7 @@ namespace PrayerTimes
             // them. Controls nested any deeper keep their designer colours. Themes other than
             // Light and Green also keep the designer colours.
             Control control3;
-            if (Config.appConfig.AppTheme == ThemeType.Light)
+            if (Config.appConfig.AppTheme == ThemeType.White)
             {
                 this.BackColor = Color.White;
                 foreach (GroupBox box in this.Controls.OfType<GroupBox>())
@@ -70,7 +70,7 @@ namespace PrayerTimes
                     }
                 }
             }
-            else if (Config.appConfig.AppTheme == ThemeType.Green)
+            else if (Config.appConfig.AppTheme == ThemeType.LightGreen)
             {
                 this.BackColor = Color.LightGreen;
                 foreach (GroupBox box7 in this.Controls.OfType<GroupBox>())

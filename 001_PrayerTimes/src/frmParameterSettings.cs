@@ -58,7 +58,7 @@ namespace PrayerTimes
             // grpAsr are reached; deeper nesting and controls placed directly on the form are not.
             // For date pickers only the drop-down calendar background changes. Any other theme
             // keeps the designer colors.
-            if (Settings.Config.appConfig.AppTheme == ThemeType.DefaultSystem)
+            if (Settings.Config.appConfig.AppTheme == ThemeType.White)
             {
                 this.BackColor = Color.White;
                 foreach (GroupBox groupBox in this.Controls.OfType<GroupBox>())
@@ -100,7 +100,7 @@ namespace PrayerTimes
                     }
                 }
             }
-            else if (Settings.Config.appConfig.AppTheme == ThemeType.KhaatoonReadingMode )
+            else if (Settings.Config.appConfig.AppTheme == ThemeType.LightGreen )
             {
                 this.BackColor = Color.LightGreen;
                 foreach (GroupBox groupBox in this.Controls.OfType<GroupBox>())
@@ -159,7 +159,7 @@ namespace PrayerTimes
             optShafaii.Checked = !optHanafi.Checked;
             // The index follows the designer Items order; index 6 is "Custom Setting".
             cmbCalculationMethod.SelectedIndex = SelectedSetting.CalculationMethod;
-            optDegrees.Checked = SelectedSetting.CustomMethod == CustomMethodType.TimeAngle;
+            optDegrees.Checked = SelectedSetting.CustomMethod == CustomMethodType.Isha_Degree;
             optDegreeTime.Checked = SelectedSetting.CustomMethod == CustomMethodType.TimeInMinutes;
             
             cmbFajrDegrees.Text = SelectedSetting.FajrDegrees.ToString();
@@ -168,9 +168,9 @@ namespace PrayerTimes
             cmbTimeZone.SelectedItem = SelectedSetting.TimeZoneID;
             cmbHigherLatAdj.SelectedIndex = SelectedSetting.HigherLatAdjustment;
 
-            if (SelectedSetting.daylightSaving == DaylightSavingMethod.Auto)
+            if (SelectedSetting.daylightSaving == DaylightSavingMethod.SystemLocale)
                 optAuto.Checked = true;
-            else if (SelectedSetting.daylightSaving == DaylightSavingMethod.Manual)
+            else if (SelectedSetting.daylightSaving == DaylightSavingMethod.Instances)
             {
                 // optManual_CheckedChanged resets cmbDaylightSaving to its first item. The stored
                 // hours must therefore be written after the option is checked, not before.
@@ -251,13 +251,13 @@ namespace PrayerTimes
                     if (optAuto.Checked)
                     {
                         SelectedSetting.daylightSavingHours = 0;
-                        SelectedSetting.daylightSaving = DaylightSavingMethod.Auto;
+                        SelectedSetting.daylightSaving = DaylightSavingMethod.SystemLocale;
                         SelectedSetting.timeZoneHours = selectedTimeZone.BaseUtcOffset.TotalHours;
                     }
                     else if (optManual.Checked)
                     {
                         SelectedSetting.daylightSavingHours = Convert.ToDouble(cmbDaylightSaving.Text);
-                        SelectedSetting.daylightSaving = DaylightSavingMethod.Manual;
+                        SelectedSetting.daylightSaving = DaylightSavingMethod.Instances;
                         // Manual stores the base offset minus the chosen hours. A base of +5 with
                         // 1 selected gives timeZoneHours 4.
                         SelectedSetting.timeZoneHours = selectedTimeZone.BaseUtcOffset.TotalHours - SelectedSetting.daylightSavingHours;
@@ -277,7 +277,7 @@ namespace PrayerTimes
                     SelectedSetting.CalculationMethod = cmbCalculationMethod.SelectedIndex;
 
                     if (optDegrees.Checked)
-                        SelectedSetting.CustomMethod = CustomMethodType.TimeAngle;
+                        SelectedSetting.CustomMethod = CustomMethodType.Isha_Degree;
                     else
                         SelectedSetting.CustomMethod = CustomMethodType.TimeInMinutes;
 

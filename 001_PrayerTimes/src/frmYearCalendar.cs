@@ -444,7 +444,7 @@ namespace PrayerTimes
             // the item order Arabic, Urdu, English must not change.
             this.cmbHijriMonthLanguage.SelectedIndex = 0;
 
-            if (Config.appConfig.AppTheme == ThemeType.Modern)
+            if (Config.appConfig.AppTheme == ThemeType.White)
             {
                 this.BackColor = Color.White;
                 foreach (GroupBox gb in this.Controls.OfType<GroupBox>())
@@ -459,7 +459,7 @@ namespace PrayerTimes
                         tb.BackColor = Color.White;
                 }
             }
-            else if (Config.appConfig.AppTheme == ThemeType.Classic)
+            else if (Config.appConfig.AppTheme == ThemeType.LightGreen)
             {
                 this.BackColor = Color.LightGreen;
                 foreach (GroupBox gb in this.Controls.OfType<GroupBox>())

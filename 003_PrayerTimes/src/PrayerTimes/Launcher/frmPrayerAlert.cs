@@ -452,7 +452,7 @@ namespace PrayerTimes.Launcher
             {
                 this.BackColor = Color.White;
             }
-            else if (Config.appConfig.AppTheme == ThemeType.Green)
+            else if (Config.appConfig.AppTheme == ThemeType.LightGreen)
             {
                 this.BackColor = Color.LightGreen;
             }
@@ -512,19 +512,19 @@ namespace PrayerTimes.Launcher
             // effect here.
             Config.ReadPrayerTimesWindowSettings();
 
-            if (Config.displayConfig.Background == (int)backGroundType.Standard)
+            if (Config.displayConfig.Background == PTBackground.Default)
             {
                 this.BackgroundImage = null;
                 this.BackgroundImage = (Image)(ResourceControl.BackgroundImage());
                 this.BackgroundImageLayout = ImageLayout.Stretch;
             }
-            else if (Config.displayConfig.Background == (int)backGroundType.BackColor)
+            else if (Config.displayConfig.Background == PTBackground.Solid_Color)
             {
                 this.BackgroundImage = null;
                 // The colour is stored as a packed ARGB integer.
                 this.BackColor = Color.FromArgb(Config.displayConfig.BackgroundColor);
             }
-            else if (Config.displayConfig.Background == (int)backGroundType.BackImage)
+            else if (Config.displayConfig.Background == PTBackground.Image)
             {
                 this.BackgroundImage = null;
                 if (File.Exists(Config.displayConfig.BackgroundImageFile))
