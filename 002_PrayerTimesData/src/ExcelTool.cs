@@ -114,7 +114,7 @@ namespace PrayerTimes.Data
                 DateTime dtLooping = new DateTime(hijriYear, 1, 1, hijri);
                 // Once the Hijri calendar is set, MonthNames returns Hijri month names for this
                 // culture. These fill the orange header rows when lng is not 2.
-                dtFormat.Calendar = hijri;
+                // Mono's ar-SA culture accepts only its Um al-Qura calendar here; dtFormat gives only names.
                 if (lng == 0)
                 {
                     // Day-name arrays must have exactly seven entries, in DayOfWeek order starting
