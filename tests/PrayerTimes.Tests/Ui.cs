@@ -26,7 +26,9 @@ namespace PrayerTimes.Tests
 
         internal static void Click(object owner, string button)
         {
-            Get<Button>(owner, button).PerformClick();
+            object control = Get<object>(owner, button);
+            if (control is ToolStripItem) ((ToolStripItem)control).PerformClick();
+            else ((Button)control).PerformClick();
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using PrayerTimes.Resources;
@@ -14,6 +16,31 @@ namespace PrayerTimes.Launcher
         private static readonly Mutex _single = new Mutex(true, "{4PTBFF23-A35E-F0AB-3189-C81203BCAFF1}");
 
         /// <summary>
+        /// Mono keeps a named mutex within one process, so a listening port on this machine's
+        /// loopback, which only one process can hold, marks the running copy as well. Like the
+        /// mutex wait, it is tried for up to one second.
+        /// </summary>
+        private static TcpListener _instancePort;
+
+        private static bool HoldInstancePort()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                try
+                {
+                    _instancePort = new TcpListener(IPAddress.Loopback, 47213);
+                    _instancePort.Start();
+                    return true;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Головна точка входу програми
         /// </summary>
         [STAThread]
@@ -21,7 +48,7 @@ namespace PrayerTimes.Launcher
         {
             // Waits up to one second so a copy that is closing, as after a restart, can release
             // the mutex first; if it stays held, another copy is running.
-            if (_single.WaitOne(1000, true))
+            if (_single.WaitOne(1000, true) && HoldInstancePort())
             {
                 try
                 {

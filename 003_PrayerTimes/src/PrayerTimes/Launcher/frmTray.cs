@@ -843,7 +843,7 @@ namespace PrayerTimes.Launcher
             try
             {
 
-                frmCalendar frm = new frmCalendar();
+                frmYearCalendar frm = new frmYearCalendar(new System.Globalization.HijriCalendar().GetYear(DateTime.Now));
                 frm.ShowDialog();
                 frm.Close();
                 frm = null;
