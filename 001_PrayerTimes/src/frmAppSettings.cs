@@ -204,6 +204,7 @@ namespace PrayerTimes
                 Config.appConfig.IshaAudioFile = txtIsha.Text;
 
                 Config.appConfig.CustomAlert = chkCustomAlert.Checked;
+                Config.appConfig.FixedZuhrTime = dtZuhrTime.Value.ToString("HH:mm");
                 // When the clock adjust box is unchecked its handler has set this text to "0", so
                 // a zero offset is saved.
                 Config.appConfig.ClockAdjustMinutes = Convert.ToInt32(cmbClockAdjust.Text);

@@ -113,6 +113,8 @@ namespace PrayerTimes.Tests
             Ui.Get<CheckBox>(form, "chkDua").Checked = false;
             Ui.Get<CheckBox>(form, "chkClockAdjust").Checked = true;
             Ui.Get<ComboBox>(form, "cmbClockAdjust").Text = "5";
+            Ui.Get<CheckBox>(form, "chkCustomAlert").Checked = true;
+            Ui.Get<DateTimePicker>(form, "dtZuhrTime").Value = DateTime.Today.AddHours(13.5);
 
             WindowsMediaPlayer.Log.Clear();
             Ui.Click(form, "cmdFajrAudio");
@@ -129,6 +131,8 @@ namespace PrayerTimes.Tests
             Assert.Equal(2, Config.appConfig.HijriMonthLanguage);
             Assert.False(Config.appConfig.Duaa);
             Assert.Equal(5, Config.appConfig.ClockAdjustMinutes);
+            Assert.True(Config.appConfig.CustomAlert);
+            Assert.Equal("13:30", Config.appConfig.FixedZuhrTime);
             Assert.Equal(audio, Config.appConfig.IshaAudioFile);
             Config.appConfig.connection = "data source=" + Workspace.Folder + "loc.ptd";
         }
