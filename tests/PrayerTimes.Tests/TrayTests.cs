@@ -115,13 +115,22 @@ namespace PrayerTimes.Tests
             tray.Dispose();
         }
 
+        /// <summary>
+        /// A prayer's audio file, with audio alerts switched on.
+        /// </summary>
+        private static string AudioFile(string prayer)
+        {
+            string file = Path.Combine(Workspace.Folder, prayer + ".mp3");
+            File.WriteAllText(file, "");
+            Config.appConfig.EnableAudioAlert = true;
+            return file;
+        }
+
         [Fact]
         public void AlertPlaysThePrayersPlaylistAndStopAudioStopsIt()
         {
             frmTray tray = FirstStart();
-            string asr = Path.Combine(Workspace.Folder, "asr.mp3");
-            File.WriteAllText(asr, "");
-            Config.appConfig.EnableAudioAlert = true;
+            string asr = AudioFile("asr");
             Config.appConfig.AsrAudio = true;
             Config.appConfig.AsrAudioFile = asr;
             Config.appConfig.Durood = true;
@@ -138,9 +147,7 @@ namespace PrayerTimes.Tests
         public void TimerFiresTheAlertAndCustomAlertsMoveItToItsSlot()
         {
             frmTray tray = FirstStart();
-            string isha = Path.Combine(Workspace.Folder, "isha.mp3");
-            File.WriteAllText(isha, "");
-            Config.appConfig.EnableAudioAlert = true;
+            string isha = AudioFile("isha");
             Config.appConfig.IshaAudio = true;
             Config.appConfig.IshaAudioFile = isha;
             Config.appConfig.Durood = Config.appConfig.Duaa = false;
