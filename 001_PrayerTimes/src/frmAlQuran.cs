@@ -145,7 +145,45 @@ namespace PrayerTimes
                 int index = this.grdVerses.Rows.Add(q.SurahID.HasValue ? q.SurahID + ":" + q.VerseID : "", q.VerseText, q.UrduText, q.EnglishText);
                 this.grdVerses.Rows[index].Tag = q;
             }
+            this.FitRows();
             this.lblStatus.Text = rows.Count(q => q.LineID.HasValue) + " verses.";
+        }
+
+        /// <summary>
+        /// Draws each cell's text itself, over as many lines as it needs, since not every
+        /// DataGridView wraps cell text or draws a column that has its own font.
+        /// </summary>
+        private void grdVerses_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor))
+                e.Graphics.FillRectangle(back, e.CellBounds);
+            e.Paint(e.CellBounds, DataGridViewPaintParts.Border);
+            using (Brush brush = new SolidBrush(selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor))
+            using (StringFormat format = new StringFormat { LineAlignment = StringAlignment.Center })
+            {
+                if (e.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight) format.Alignment = StringAlignment.Far;
+                e.Graphics.DrawString(Convert.ToString(e.FormattedValue), e.CellStyle.Font, brush, Rectangle.Inflate(e.CellBounds, -3, 0), format);
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// Makes each row as high as its longest cell's wrapped text.
+        /// </summary>
+        private void FitRows()
+        {
+            using (Graphics g = this.grdVerses.CreateGraphics())
+            {
+                foreach (DataGridViewRow row in this.grdVerses.Rows)
+                {
+                    int height = this.grdVerses.RowTemplate.Height;
+                    foreach (DataGridViewCell cell in row.Cells)
+                        height = Math.Max(height, (int)g.MeasureString(Convert.ToString(cell.Value), cell.InheritedStyle.Font, cell.OwningColumn.Width - 6).Height + 6);
+                    row.Height = height;
+                }
+            }
         }
 
         private void FillBookmarks()
@@ -263,10 +301,8 @@ namespace PrayerTimes
                 ReadOnly = true,
                 RowHeadersVisible = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-                AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells
+                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
             };
-            this.grdVerses.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             this.grdVerses.Columns.Add("colVerse", "Verse");
             this.grdVerses.Columns.Add("colArabic", "Arabic");
             this.grdVerses.Columns.Add("colUrdu", "Urdu");
@@ -281,6 +317,8 @@ namespace PrayerTimes
             this.cmbSurahType.SelectedIndexChanged += new EventHandler(this.cmbSurahType_SelectedIndexChanged);
             this.cmbSurah.SelectedIndexChanged += new EventHandler(this.cmbRange_SelectedIndexChanged);
             this.cmbRange.SelectedIndexChanged += new EventHandler(this.cmbRange_SelectedIndexChanged);
+            this.grdVerses.CellPainting += new DataGridViewCellPaintingEventHandler(this.grdVerses_CellPainting);
+            this.grdVerses.ColumnWidthChanged += (s, e) => this.FitRows();
             this.cmdShow.Click += new EventHandler(this.cmdShow_Click);
             this.cmdSearch.Click += new EventHandler(this.cmdSearch_Click);
             this.cmdNext.Click += new EventHandler(this.cmdNext_Click);

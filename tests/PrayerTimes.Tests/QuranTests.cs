@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using PrayerTimes.Data;
@@ -12,6 +13,7 @@ namespace PrayerTimes.Tests
         {
             Workspace.Reset();
             var form = new frmAlQuran();
+            form.WindowState = FormWindowState.Maximized;
             form.Show();
             return form;
         }
@@ -19,6 +21,25 @@ namespace PrayerTimes.Tests
         private static QuranText[] Rows(frmAlQuran form)
         {
             return Ui.Get<DataGridView>(form, "grdVerses").Rows.Cast<DataGridViewRow>().Select(r => (QuranText)r.Tag).ToArray();
+        }
+
+        /// <summary>
+        /// Whether the grid, as drawn, puts any dark pixel into the given part of a cell:
+        /// the band from top to bottom, as fractions of the cell's height.
+        /// </summary>
+        private static bool Drawn(DataGridView grid, int row, float top, float bottom)
+        {
+            grid.ClearSelection();
+            grid.FirstDisplayedScrollingRowIndex = row;
+            Rectangle cell = grid.GetCellDisplayRectangle(1, row, false);
+            using (var picture = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(picture, new Rectangle(Point.Empty, grid.Size));
+                for (int y = cell.Top + (int)(cell.Height * top) + 1; y < cell.Top + (int)(cell.Height * bottom) - 1; y++)
+                    for (int x = cell.Left + 2; x < cell.Right - 2; x++)
+                        if (picture.GetPixel(x, y).GetBrightness() < 0.5f) return true;
+            }
+            return false;
         }
 
         private static void Choose(frmAlQuran form, int chapter, int surahType, int surah)
@@ -37,6 +58,8 @@ namespace PrayerTimes.Tests
             QuranText[] rows = Rows(form);
             Assert.Equal(11, rows.Count(r => r.LineID.HasValue));
             Assert.Contains(rows, r => r.LineID == null && r.VerseText == "---[End of Parah 01]---");
+            var grid = Ui.Get<DataGridView>(form, "grdVerses");
+            Assert.True(Drawn(grid, System.Array.FindIndex(rows, r => r.LineID == null), 0, 1), "the marker row's text is drawn");
 
             Choose(form, 30, 0, 112);
             Ui.Get<ComboBox>(form, "cmbTranslation").SelectedIndex = 2;
@@ -46,6 +69,8 @@ namespace PrayerTimes.Tests
             Assert.Contains("\n", rows[0].VerseText);
             Assert.StartsWith("Allah - beginning with the name of", rows[0].EnglishText);
             Assert.Null(rows[0].UrduText);
+            Assert.True(grid.Rows[0].Height >= 2 * grid.Columns[1].DefaultCellStyle.Font.Height, "verse 1 has room for two lines");
+            Assert.True(Drawn(grid, 0, 0, 0.4f) && Drawn(grid, 0, 0.6f, 1), "both lines of verse 1's Arabic text are drawn");
 
             Choose(form, 30, 0, 114);
             Ui.Get<ComboBox>(form, "cmbRange").SelectedIndex = 2;
