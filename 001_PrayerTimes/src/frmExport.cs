@@ -288,10 +288,6 @@ namespace PrayerTimes
             }
             settings.Close();
             settings = null;
-            // cmdParameter has DialogResult.Cancel in the designer, which would close this modal
-            // form after the click. Resetting the form's DialogResult to None keeps the dialog
-            // open.
-            DialogResult = DialogResult.None;
         }
 
         protected override void Dispose(bool disposing)
@@ -574,7 +570,6 @@ namespace PrayerTimes
             this.label3.Size = new Size(0x3d, 13);
             this.label3.TabIndex = 0x43;
             this.label3.Text = "Time Zone:";
-            this.cmdParameter.DialogResult = DialogResult.Cancel;
             this.cmdParameter.FlatStyle = FlatStyle.Popup;
             this.cmdParameter.Location = new Point(0xfc, 0xc3);
             this.cmdParameter.Name = "cmdParameter";

@@ -356,7 +356,6 @@ namespace PrayerTimes
             // 
             // cmdSaveImage
             // 
-            this.cmdSaveImage.DialogResult = DialogResult.Cancel;
             this.cmdSaveImage.FlatStyle = FlatStyle.Popup;
             this.cmdSaveImage.Location = new Point(0x351, 0x274);
             this.cmdSaveImage.Name = "cmdSaveImage";
@@ -368,7 +367,6 @@ namespace PrayerTimes
             // 
             // cmdExport
             // 
-            this.cmdExport.DialogResult = DialogResult.Cancel;
             this.cmdExport.FlatStyle = FlatStyle.Popup;
             this.cmdExport.Location = new Point(0x2e9, 0x274);
             this.cmdExport.Name = "cmdExport";
@@ -527,13 +525,24 @@ namespace PrayerTimes
                 // Only the group box is captured, so the title and buttons stay out of the image.
                 Bitmap bmp = new Bitmap(grpCalendar.Width, grpCalendar.Height, PixelFormat.Format32bppArgb);
                 grpCalendar.DrawToBitmap(bmp, new Rectangle(0, 0, grpCalendar.Width, grpCalendar.Height));
+                DrawChildren(grpCalendar, bmp, Point.Empty);
 
                 bmp.Save(sfd.FileName, ImageFormat.Jpeg);
             }
-            // The button's DialogResult is Cancel, and a click copies it to the form before this
-            // handler runs, which would close a modal dialog. Resetting it to None keeps the
-            // calendar open after saving.
-            this.DialogResult = System.Windows.Forms.DialogResult.None;
+        }
+
+        /// <summary>
+        /// Draws the children over their parent, bottom first, as not every DrawToBitmap paints a
+        /// control's children (Mono's paints the control alone).
+        /// </summary>
+        private static void DrawChildren(Control parent, Bitmap bmp, Point origin)
+        {
+            foreach (Control child in parent.Controls.Cast<Control>().Reverse())
+            {
+                Point at = new Point(origin.X + child.Left, origin.Y + child.Top);
+                child.DrawToBitmap(bmp, new Rectangle(at, child.Size));
+                DrawChildren(child, bmp, at);
+            }
         }
 
         /// <summary>
@@ -647,9 +656,6 @@ namespace PrayerTimes
             catch
             {
             }
-            // The export button's DialogResult is Cancel too; setting None here keeps the dialog
-            // open whether the export worked, failed or was cancelled.
-            this.DialogResult = System.Windows.Forms.DialogResult.None;
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -59,16 +61,32 @@ namespace PrayerTimes.Tests
         {
             Workspace.Reset();
             var form = new frmYearCalendar(1446);
-            form.Show();
-            string image = Path.Combine(Workspace.Folder, "calendar" + Guid.NewGuid().ToString("N") + ".jpg");
-            Assert.Empty(Ui.Answer(() => Ui.Click(form, "cmdSaveImage"), image));
-            Assert.True(new FileInfo(image).Length > 0);
-            Assert.True(form.Visible);
-
-            Ui.Get<ComboBox>(form, "cmbHijriMonthLanguage").SelectedIndex = 2;
-            string book = Path.Combine(Workspace.Folder, "calendar" + Guid.NewGuid().ToString("N") + ".xlsx");
-            Assert.Equal("Calendar successfully saved, open now?", Ui.Answer(() => Ui.Click(form, "cmdExport"), book).Single());
-            Assert.True(form.Visible);
+            // One name without extension: each save dialog adds its own, .jpg or .xlsx.
+            string file = Path.Combine(Workspace.Folder, "calendar" + Guid.NewGuid().ToString("N"));
+            bool openAfterImage = false, openAfterExport = false;
+            List<string> messages = Ui.Answer(() => form.ShowDialog(), file, f => Ui.Steps(f,
+                () => Ui.Click(form, "cmdSaveImage"),
+                () =>
+                {
+                    openAfterImage = form.Visible;
+                    Ui.Get<ComboBox>(form, "cmbHijriMonthLanguage").SelectedIndex = 2;
+                    Ui.Click(form, "cmdExport");
+                },
+                () =>
+                {
+                    openAfterExport = form.Visible;
+                    form.Close();
+                }));
+            Assert.True(openAfterImage && openAfterExport, "the calendar stays open after Save Image and Export");
+            Assert.Equal("Calendar successfully saved, open now?", messages.Single());
+            using (var picture = new Bitmap(file + ".jpg"))
+                for (int month = 1; month <= 12; month++)
+                {
+                    Rectangle picker = Ui.Get<HijriDatePicker>(form, "Cal" + month).Bounds;
+                    Assert.True(Ui.Inked(picture, new Rectangle(picker.X, picker.Y, picker.Width, 20)), "the name of month " + month + " is in the picture");
+                    Assert.True(Ui.Inked(picture, Rectangle.FromLTRB(picker.X, picker.Y + 20, picker.Right, picker.Bottom)), "the days of month " + month + " are in the picture");
+                }
+            string book = file + ".xlsx";
             using (var package = new ExcelPackage(new FileInfo(book)))
             {
                 var texts = package.Workbook.Worksheets.First().Cells.Select(c => c.Text).ToList();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -164,25 +165,37 @@ namespace PrayerTimes.Tests
         {
             Workspace.Reset();
             var form = new frmExport();
-            form.Show();
             var from = Ui.Get<DateTimePicker>(form, "dtFrom");
             var to = Ui.Get<DateTimePicker>(form, "dtTo");
             from.Value = new DateTime(2024, 3, 10);
-            to.Value = new DateTime(2024, 3, 1);
-            Assert.Equal("Invalid Date Range", Ui.Answer(() => Ui.Click(form, "cmdOk")).Single());
-            to.Value = new DateTime(2024, 3, 16);
-            Assert.Contains("Invalid Time Zone", Ui.Answer(() => Ui.Click(form, "cmdOk")).Single());
-
-            Ui.Answer(() => Ui.Click(form, "cmdParameter"), other: f =>
-            {
-                SelectTimeZone(f, "Asia/Karachi");
-                Ui.Click(f, "cmdOk");
-            });
-            Assert.Equal("Etc/UTC", Config.parameterConfig.TimeZoneID.Id);
-            Assert.True(form.Visible);
-
             string file = Path.Combine(Workspace.Folder, "export" + Guid.NewGuid().ToString("N") + ".xlsx");
-            Assert.Equal("Prayer Times Exported. Open Now?", Ui.Answer(() => Ui.Click(form, "cmdOk"), file).Single());
+            bool openAfterSettings = false;
+            string zoneShown = null;
+            List<string> messages = Ui.Answer(() => form.ShowDialog(), file, f =>
+            {
+                if (f is frmParameterSettings)
+                {
+                    SelectTimeZone(f, "Asia/Karachi");
+                    Ui.Click(f, "cmdOk");
+                }
+                else Ui.Steps(f,
+                    () => { to.Value = new DateTime(2024, 3, 1); Ui.Click(form, "cmdOk"); },
+                    () => { to.Value = new DateTime(2024, 3, 16); Ui.Click(form, "cmdOk"); },
+                    () => Ui.Click(form, "cmdParameter"),
+                    () =>
+                    {
+                        openAfterSettings = form.Visible;
+                        zoneShown = Ui.Get<Label>(form, "lblTimeZone").Text;
+                        Ui.Click(form, "cmdOk");
+                    },
+                    () => form.Close());
+            });
+            Assert.Equal("Invalid Date Range", messages[0]);
+            Assert.Contains("Invalid Time Zone", messages[1]);
+            Assert.True(openAfterSettings, "the export window stays open after Change Settings");
+            Assert.Equal(TimeZoneInfo.FindSystemTimeZoneById("Asia/Karachi").DisplayName, zoneShown);
+            Assert.Equal("Etc/UTC", Config.parameterConfig.TimeZoneID.Id);
+            Assert.Equal(new[] { "Prayer Times Exported. Open Now?" }, messages.Skip(2));
             using (var package = new ExcelPackage(new FileInfo(file)))
             {
                 var sheet = package.Workbook.Worksheets.First();

@@ -35,11 +35,8 @@ namespace PrayerTimes.Tests
             using (var picture = new Bitmap(grid.Width, grid.Height))
             {
                 grid.DrawToBitmap(picture, new Rectangle(Point.Empty, grid.Size));
-                for (int y = cell.Top + (int)(cell.Height * top) + 1; y < cell.Top + (int)(cell.Height * bottom) - 1; y++)
-                    for (int x = cell.Left + 2; x < cell.Right - 2; x++)
-                        if (picture.GetPixel(x, y).GetBrightness() < 0.5f) return true;
+                return Ui.Inked(picture, Rectangle.FromLTRB(cell.Left, cell.Top + (int)(cell.Height * top), cell.Right, cell.Top + (int)(cell.Height * bottom)));
             }
-            return false;
         }
 
         private static void Choose(frmAlQuran form, int chapter, int surahType, int surah)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -29,6 +30,30 @@ namespace PrayerTimes.Tests
             object control = Get<object>(owner, button);
             if (control is ToolStripItem) ((ToolStripItem)control).PerformClick();
             else ((Button)control).PerformClick();
+        }
+
+        /// <summary>
+        /// Whether the picture has any dark pixel inside the area, its edges left out.
+        /// </summary>
+        internal static bool Inked(Bitmap picture, Rectangle area)
+        {
+            for (int y = area.Top + 1; y < area.Bottom - 1; y++)
+                for (int x = area.Left + 2; x < area.Right - 2; x++)
+                    if (picture.GetPixel(x, y).GetBrightness() < 0.5f) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Runs the steps one at a time on the window, each after the message loop has had its turn,
+        /// as a person's clicks come; a step may open dialogs for Answer to answer.
+        /// </summary>
+        internal static void Steps(Control window, params Action[] steps)
+        {
+            if (steps.Length > 0) window.BeginInvoke(new Action(() =>
+            {
+                steps[0]();
+                Steps(window, steps.Skip(1).ToArray());
+            }));
         }
 
         /// <summary>
