@@ -535,6 +535,7 @@ namespace PrayerTimes
             {
                 lblImageName.Text = fd.FileName;
             }
+            fd.Dispose();
         }
     }
 }

@@ -238,6 +238,7 @@ namespace PrayerTimes
                     }
                     prayerTimings = null;
                 }
+                dialog.Dispose();
             }
         }
 
@@ -287,6 +288,7 @@ namespace PrayerTimes
 
             }
             settings.Close();
+            settings.Dispose();
             settings = null;
         }
 

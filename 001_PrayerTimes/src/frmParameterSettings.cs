@@ -371,7 +371,8 @@ namespace PrayerTimes
                 cmbCity.DataSource = cityList;
                 cmbCity.DisplayMember = "CityName";
                 cmbCity.ValueMember = "CityID";
-                cmbCity.SelectedIndex = 0;
+                if (cityList.Count > 0)
+                    cmbCity.SelectedIndex = 0;
             }
         }
 
@@ -381,7 +382,7 @@ namespace PrayerTimes
             // cmdOk_Click rejects the settings.
             txtLat.Text = "";
             txtLog.Text = "";
-            if (cmbCity.SelectedValue.ToString() != "PrayerTimes.Data.City")
+            if (cmbCity.SelectedValue != null && cmbCity.SelectedValue.ToString() != "PrayerTimes.Data.City")
             {
                 if (cmbCity.SelectedValue != null)
                 {
@@ -444,11 +445,13 @@ namespace PrayerTimes
                 }
 
                 objLocation.Close();
+                objLocation.Dispose();
                 objLocation = null;
             }
             else
             {
                 objLocation.Close();
+                objLocation.Dispose();
                 objLocation = null;
             }
         }

@@ -528,7 +528,9 @@ namespace PrayerTimes
                 DrawChildren(grpCalendar, bmp, Point.Empty);
 
                 bmp.Save(sfd.FileName, ImageFormat.Jpeg);
+                bmp.Dispose();
             }
+            sfd.Dispose();
         }
 
         /// <summary>
@@ -651,6 +653,7 @@ namespace PrayerTimes
                         MessageBox.Show(ret, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 }
+                sfd.Dispose();
 
             }
             catch

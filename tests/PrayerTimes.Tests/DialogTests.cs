@@ -23,8 +23,11 @@ namespace PrayerTimes.Tests
         public void ParameterSettingsComeBackOnOkAndBadPlacesAreRefused()
         {
             Workspace.Reset();
+            string noCities = Data.DataHelper.AddCountry("Testland " + Guid.NewGuid().ToString("N")).CountryName;
             var form = new frmParameterSettings(Config.parameterConfig, Config.locationConfig);
             form.Show();
+            Ui.Get<ComboBox>(form, "cmbCountry").Text = noCities;
+            Assert.Equal(0, Ui.Get<ComboBox>(form, "cmbCity").Items.Count);
             Ui.Get<ComboBox>(form, "cmbCountry").Text = "India";
             Ui.Get<ComboBox>(form, "cmbCity").Text = "Delhi";
             Assert.Equal("28.6139", Ui.Get<TextBox>(form, "txtLat").Text);
