@@ -83,7 +83,8 @@ namespace PrayerTimes.Data
                     SQLiteDataReader dr1 = cmd1.ExecuteReader();
                     if (dr1.Read())
                     {
-                        country.CountryID = Convert.ToInt32(dr1["CountryID"]);
+                        // An empty table gives a NULL maximum, and the first country gets ID 1.
+                        country.CountryID = dr1["CountryID"] == DBNull.Value ? 1 : Convert.ToInt32(dr1["CountryID"]);
                         country.CountryName = countryName;
 
                         // The insert names no columns, so the values must follow the table's
@@ -144,7 +145,7 @@ namespace PrayerTimes.Data
                     SQLiteDataReader dr1 = cmd1.ExecuteReader();
                     if (dr1.Read())
                     {
-                        city.CityID = Convert.ToInt32(dr1["CityID"]);
+                        city.CityID = dr1["CityID"] == DBNull.Value ? 1 : Convert.ToInt32(dr1["CityID"]);
                         city.CountryID = countryID;
                         city.CityName = cityName;
                         city.Latitude = lat;

@@ -363,7 +363,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     // The Gregorian span goes in the silver row 5 under the month name, in the
                     // same seven-column block as the grid.
@@ -446,7 +446,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[5, 15, 5, 21].Value = newHeader;
                     #endregion
@@ -521,7 +521,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[5, 8, 5, 14].Value = newHeader;
                     #endregion
@@ -596,7 +596,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[5, 1, 5, 7].Value = newHeader;
                     #endregion
@@ -742,7 +742,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[14, 22, 14, 28].Value = newHeader;
 
@@ -818,7 +818,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[14, 15, 14, 21].Value = newHeader;
 
@@ -895,7 +895,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[14, 8, 14, 14].Value = newHeader;
 
@@ -971,7 +971,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[14, 1, 14, 7].Value = newHeader;
 
@@ -1123,7 +1123,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[23, 22, 23, 28].Value = newHeader;
 
@@ -1195,7 +1195,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[23, 15, 23, 21].Value = newHeader;
 
@@ -1267,7 +1267,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[23, 7, 23, 14].Value = newHeader;
 
@@ -1344,7 +1344,7 @@ namespace PrayerTimes.Data
                     if (dtMonth1.Month == dtMonthEnd.AddDays(-1).Month)
                         newHeader = dtMonth1.ToString("MMMM-yyyy");
                     else
-                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.ToString("MMMM-yyyy");
+                        newHeader = dtMonth1.ToString("MMMM-yyyy") + " / " + dtMonthEnd.AddDays(-1).ToString("MMMM-yyyy");
 
                     workSheet.Cells[23, 1, 23, 7].Value = newHeader;
                     #endregion
@@ -1386,13 +1386,13 @@ namespace PrayerTimes.Data
                     workSheet.Cells[13, 22, 21, 28].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
 
                     // for month 12
-                    workSheet.Cells[22, 1, 29, 7].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
+                    workSheet.Cells[22, 1, 30, 7].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
                     // for month 11
-                    workSheet.Cells[22, 8, 29, 14].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
+                    workSheet.Cells[22, 8, 30, 14].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
                     // for month 10
-                    workSheet.Cells[22, 15, 29, 21].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
+                    workSheet.Cells[22, 15, 30, 21].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
                     // for month 9
-                    workSheet.Cells[22, 22, 29, 28].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
+                    workSheet.Cells[22, 22, 30, 28].Style.Border.BorderAround(ExcelBorderStyle.Thin, Color.Black);
 
                     #endregion
 
@@ -1415,6 +1415,8 @@ namespace PrayerTimes.Data
 
                         workSheet.Cells[22, 1, 22, 28].Style.Font.SetFromFont(fntAlQuran);
                         workSheet.Cells[24, 1, 24, 28].Style.Font.SetFromFont(fntAlQuranSmall);
+                        fntAlQuran.Dispose();
+                        fntAlQuranSmall.Dispose();
                     }
                     else if (lng == 1)
                     {
@@ -1429,6 +1431,8 @@ namespace PrayerTimes.Data
 
                         workSheet.Cells[22, 1, 22, 28].Style.Font.SetFromFont(fntAlQuran);
                         workSheet.Cells[24, 1, 24, 28].Style.Font.SetFromFont(fntAlQuranSmall);
+                        fntAlQuran.Dispose();
+                        fntAlQuranSmall.Dispose();
 
                     }
                     #endregion

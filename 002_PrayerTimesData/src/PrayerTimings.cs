@@ -201,8 +201,9 @@ namespace PrayerTimes.Data
             }
         }
         /// <summary>
-        /// Same ranges and order as CurrentTimeOf, giving the entry that follows. Returns null
-        /// after Isha and before Fajr, because the next day's Fajr is not held here.
+        /// Same ranges and order as CurrentTimeOf, giving the entry that follows. Before Fajr this
+        /// day's Fajr follows. Returns null after Isha, because the next day's Fajr is not held
+        /// here.
         /// </summary>
         public AlertNames? NextTimeOf
         {
@@ -224,6 +225,8 @@ namespace PrayerTimes.Data
                     return AlertNames.Maghrib;
                 else if (DateTime.Now >= MaghribTime && DateTime.Now <= IshaTime)
                     return AlertNames.Isha;
+                else if (DateTime.Now < FajrTime)
+                    return AlertNames.Fajr;
                 else
                     return null;
             }
@@ -257,8 +260,8 @@ namespace PrayerTimes.Data
             }
         }
         /// <summary>
-        /// End of the current period, matching NextTimeOf. Null when no later time exists on this
-        /// day.
+        /// End of the current period, matching NextTimeOf: this day's FajrTime before Fajr. Null
+        /// when no later time exists on this day.
         /// </summary>
         public DateTime? NextTime
         {
@@ -280,6 +283,8 @@ namespace PrayerTimes.Data
                     return MaghribTime;
                 else if (DateTime.Now >= MaghribTime && DateTime.Now <= IshaTime)
                     return IshaTime;
+                else if (DateTime.Now < FajrTime)
+                    return FajrTime;
                 else
                     return null;
             }

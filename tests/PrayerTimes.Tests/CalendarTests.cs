@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using OfficeOpenXml;
+using PrayerTimes.Data;
 using PrayerTimes.HijriCal;
 using Xunit;
 
@@ -93,6 +94,10 @@ namespace PrayerTimes.Tests
                 foreach (string month in new[] { "Muharram", "Safar", "Rabi I", "Rabi II", "Jumada I", "Jumada II", "Rajab", "Shaban", "Ramadan", "Shawwal", "Zulkadah", "Zulhijjah" })
                     Assert.Contains(month, texts);
             }
+            // Jumada II 1407 runs from 31 January to 28 February 1987.
+            Assert.Equal("OK", ExcelTool.ExportHijriCalendar(1407, 2, new FileInfo(book)));
+            using (var package = new ExcelPackage(new FileInfo(book)))
+                Assert.Contains("January-1987 / February-1987", package.Workbook.Worksheets.First().Cells.Select(c => c.Text));
             form.Dispose();
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Data.SQLite;
 using System.Linq;
 using PrayerTimes.Data;
 using PrayerTimes.Resources;
@@ -30,6 +31,25 @@ namespace PrayerTimes.Tests
             City town = DataHelper.AddCity("Testtown", added.CountryID, 10.5, 20.25);
             Assert.Equal("Testtown", DataHelper.CityList(added.CountryID).Single().CityName);
             Assert.Equal(town.CityID, DataHelper.AddCity("Testtown", 0, 0, 0).CityID);
+
+            string empty = Workspace.Folder + "empty" + Guid.NewGuid().ToString("N") + ".ptd";
+            File.Copy(Workspace.Folder + "loc.ptd", empty);
+            string places = Config.appConfig.connection;
+            Config.appConfig.connection = "data source=" + empty;
+            using (var connection = new SQLiteConnection(Config.appConfig.connection))
+            {
+                connection.Open();
+                new SQLiteCommand("Delete From City; Delete From Country", connection).ExecuteNonQuery();
+            }
+            try
+            {
+                Assert.Equal(1, DataHelper.AddCountry("Firstland").CountryID);
+                Assert.Equal(1, DataHelper.AddCity("Firsttown", 1, 1, 1).CityID);
+            }
+            finally
+            {
+                Config.appConfig.connection = places;
+            }
         }
 
         [Fact]
@@ -46,6 +66,10 @@ namespace PrayerTimes.Tests
             AssertNear("16:27", day.AsrTime);
             AssertNear("18:03", day.SunsetTime);
             AssertNear("19:23", day.IshaTime);
+
+            PrayerTimings tomorrow = DataHelper.GetPrayerTimings(DateTime.Today.AddDays(1));
+            Assert.Equal(AlertNames.Fajr, tomorrow.NextTimeOf);
+            Assert.Equal(tomorrow.FajrTime, tomorrow.NextTime);
         }
 
         [Fact]

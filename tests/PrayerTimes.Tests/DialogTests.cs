@@ -27,7 +27,7 @@ namespace PrayerTimes.Tests
             var form = new frmParameterSettings(Config.parameterConfig, Config.locationConfig);
             form.Show();
             Ui.Get<ComboBox>(form, "cmbCountry").Text = noCities;
-            Assert.Equal(0, Ui.Get<ComboBox>(form, "cmbCity").Items.Count);
+            Assert.Empty(Ui.Get<ComboBox>(form, "cmbCity").Items);
             Ui.Get<ComboBox>(form, "cmbCountry").Text = "India";
             Ui.Get<ComboBox>(form, "cmbCity").Text = "Delhi";
             Assert.Equal("28.6139", Ui.Get<TextBox>(form, "txtLat").Text);

@@ -55,6 +55,7 @@ namespace PrayerTimes.Tests
             QuranText[] rows = Rows(form);
             Assert.Equal(11, rows.Count(r => r.LineID.HasValue));
             Assert.Contains(rows, r => r.LineID == null && r.VerseText == "---[End of Parah 01]---");
+            Assert.Contains(rows, r => r.LineID == null && r.VerseText == "---[End of Surah 001]---");
             var grid = Ui.Get<DataGridView>(form, "grdVerses");
             Assert.True(Drawn(grid, System.Array.FindIndex(rows, r => r.LineID == null), 0, 1), "the marker row's text is drawn");
 

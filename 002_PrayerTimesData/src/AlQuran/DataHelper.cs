@@ -522,9 +522,9 @@ namespace PrayerTimes.Data.AlQuran
                 int currentSurah = 0;
                 while (recset.Read())
                 {
-                    // Verse 1 of any row after the first closes the previous surah. The label uses
-                    // the new surah ID minus 1, so reaching surah 3 verse 1 adds "End of Surah
-                    // 002". This assumes the rows arrive in surah order, with consecutive surahs.
+                    // Verse 1 of any row after the first closes the previous surah. The label names
+                    // the surah of the last verse row listed, so reaching surah 112 verse 1 after
+                    // surah 1 adds "End of Surah 001".
                     if (currentSurah > 0 && recset["VerseID"].ToString() == "1")
                     {
                         // Marker rows have every ID set to null and carry only VerseText. Code
@@ -535,7 +535,7 @@ namespace PrayerTimes.Data.AlQuran
                         q.SurahID = null;
                         q.VerseID = null;
                         q.RukuNo = null;
-                        q.VerseText = "---[End of Surah " + (recset.GetInt32(2) - 1).ToString("000") + "]---";
+                        q.VerseText = "---[End of Surah " + list[list.Count - 1].SurahID.Value.ToString("000") + "]---";
                         list.Add(q);
                     }
                     // The surah marker is added before the part marker, so a boundary that ends
@@ -989,6 +989,8 @@ namespace PrayerTimes.Data.AlQuran
             }
             catch (Exception ex)
             {
+                cmd.Dispose();
+                myconnection.Close();
                 result = ex.Message;
             }
             return result;
@@ -1019,6 +1021,8 @@ namespace PrayerTimes.Data.AlQuran
             }
             catch (Exception ex)
             {
+                cmd.Dispose();
+                myconnection.Close();
                 result = ex.Message;
             }
             return result;
