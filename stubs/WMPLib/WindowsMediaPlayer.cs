@@ -25,6 +25,9 @@ namespace WMPLib
             public readonly List<IWMPMedia> Items = new List<IWMPMedia>();
             public void clear() { Items.Clear(); }
             public void appendItem(IWMPMedia pIWMPMedia) { Items.Add(pIWMPMedia); }
+            // The COM type's vtable gaps; nothing calls them.
+            void IWMPPlaylist._VtblGap1_9() { }
+            void IWMPPlaylist._VtblGap2_1() { }
         }
 
         public class Controls

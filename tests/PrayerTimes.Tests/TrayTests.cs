@@ -163,6 +163,8 @@ namespace PrayerTimes.Tests
             Config.appConfig.CustomAlert = false;
             Ui.Call(tray, "SetUpTimer", DateTime.Now.AddSeconds(1), AlertNames.Isha, null);
             Thread.Sleep(2500);
+            Assert.DoesNotContain("play " + isha, WindowsMediaPlayer.Log); // the alert waits for the UI thread
+            Application.DoEvents();
             Assert.Equal("play " + isha, WindowsMediaPlayer.Log.Last());
             tray.Dispose();
         }

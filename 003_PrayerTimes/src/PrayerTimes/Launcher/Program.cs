@@ -13,7 +13,7 @@ namespace PrayerTimes.Launcher
         /// <summary>
         /// Створення єдиного екземпляру програми
         /// </summary>
-        private static readonly Mutex _single = new Mutex(true, "{4PTBFF23-A35E-F0AB-3189-C81203BCAFF1}");
+        private static readonly Mutex _single = new Mutex(false, "{4PTBFF23-A35E-F0AB-3189-C81203BCAFF1}");
 
         /// <summary>
         /// Mono keeps a named mutex within one process, so a listening port on this machine's

@@ -514,18 +514,21 @@ namespace PrayerTimes.Launcher
 
             if (Config.displayConfig.Background == PTBackground.Default)
             {
+                if (this.BackgroundImage != null) this.BackgroundImage.Dispose();
                 this.BackgroundImage = null;
                 this.BackgroundImage = (Image)(ResourceControl.BackgroundImage());
                 this.BackgroundImageLayout = ImageLayout.Stretch;
             }
             else if (Config.displayConfig.Background == PTBackground.Solid_Color)
             {
+                if (this.BackgroundImage != null) this.BackgroundImage.Dispose();
                 this.BackgroundImage = null;
                 // The colour is stored as a packed ARGB integer.
                 this.BackColor = Color.FromArgb(Config.displayConfig.BackgroundColor);
             }
             else if (Config.displayConfig.Background == PTBackground.Image)
             {
+                if (this.BackgroundImage != null) this.BackgroundImage.Dispose();
                 this.BackgroundImage = null;
                 if (File.Exists(Config.displayConfig.BackgroundImageFile))
                 {
@@ -574,8 +577,7 @@ namespace PrayerTimes.Launcher
             if(!Visible)Show();
             if (prt != null)
             {
-                // The "ddd" abbreviation comes from the current culture.
-                if (prt.PrayerDate.ToString("ddd").ToLower() == "fri") labelZuhr.Text = "Jumma Prayer";
+                if (prt.PrayerDate.DayOfWeek == DayOfWeek.Friday) labelZuhr.Text = "Jumma Prayer";
                 else labelZuhr.Text = "Zuhr";
                 // A TimeFormat of 0 means a 12-hour clock with AM/PM, and any other value means a
                 // 24-hour clock.
@@ -615,6 +617,7 @@ namespace PrayerTimes.Launcher
             {
                 ResetForm();
             }
+            frm.Dispose();
         }
 
         private void tmrPrayerTime_Tick(object sender, EventArgs e)
@@ -718,6 +721,7 @@ namespace PrayerTimes.Launcher
             // The position is recorded on close, so the next Load can restore it.
             Config.appConfig.DisplayX = Location.X;
             Config.appConfig.DisplayY = Location.Y;
+            _timer.Dispose();
         }
     }
 }

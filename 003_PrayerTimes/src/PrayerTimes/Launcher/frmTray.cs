@@ -61,12 +61,14 @@ namespace PrayerTimes.Launcher
                     Config.WriteLocationSettings();
                     Config.WritePrayerTimesParameters();
                     frm.Close();
+                    frm.Dispose();
                     frm = null;
                     MinimizeFootprint();
 
                     frmAppsettings frm1 = new frmAppsettings();
                     frm1.ShowDialog();
                     frm1.Close();
+                    frm1.Dispose();
                     frm1 = null;
 
 
@@ -171,7 +173,7 @@ namespace PrayerTimes.Launcher
                         {
                             // Asr and Isha start times are rounded up to the next quarter slot at
                             // :10, :25, :40 or :55 of the hour. Example: 15:32 becomes 15:40, and
-                            // 15:57 becomes 16:10.
+                            // 15:57 becomes 16:10, and 23:57 becomes 00:10 of the next day.
                             if (alertTime.Minute < 10)
                                 startTime = DateTime.Parse(alertTime.Date.ToString("dd-MMM-yyyy") + " " + alertTime.Hour.ToString("00") + ":10");
                             else if (alertTime.Minute < 25)
@@ -181,7 +183,7 @@ namespace PrayerTimes.Launcher
                             else if (alertTime.Minute < 55)
                                 startTime = DateTime.Parse(alertTime.Date.ToString("dd-MMM-yyyy") + " " + alertTime.Hour.ToString("00") + ":55");
                             else
-                                startTime = DateTime.Parse(alertTime.Date.ToString("dd-MMM-yyyy") + " " + alertTime.AddHours(1).Hour.ToString("00") + ":10");
+                                startTime = DateTime.Parse(alertTime.AddHours(1).Date.ToString("dd-MMM-yyyy") + " " + alertTime.AddHours(1).Hour.ToString("00") + ":10");
                         }
                     }
 
@@ -202,9 +204,10 @@ namespace PrayerTimes.Launcher
 
                     // One-shot timer: a period of -1 ms means it fires once. Each DoAlert
                     // schedules the following prayer, so the alerts run as a chain. The callback
-                    // runs on a thread-pool thread, not the UI thread, and the field is
-                    // overwritten each time without disposing the previous timer.
-                    timer = new System.Threading.Timer((object x) => { DoAlert(timeOf); },
+                    // runs on a thread-pool thread and hands DoAlert to the UI thread, unless the
+                    // window is gone; the field is overwritten each time without disposing the
+                    // previous timer.
+                    timer = new System.Threading.Timer((object x) => { if (IsHandleCreated) BeginInvoke(new MethodInvoker(() => DoAlert(timeOf))); },
                        null, difference, TimeSpan.FromMilliseconds(-1));
                    
                 }
@@ -246,8 +249,7 @@ namespace PrayerTimes.Launcher
 
         /// <summary>
         /// Shows the balloon and optionally plays the audio playlist for the prayer, then schedules
-        /// the next alert. This runs from the threading timer callback, so these UI and COM calls
-        /// happen off the UI thread.
+        /// the next alert. The threading timer callback hands this to the UI thread.
         /// </summary>
         private void DoAlert(AlertNames al)
         {
@@ -593,6 +595,7 @@ namespace PrayerTimes.Launcher
                     SetToolTip();
                 }
                 frm.Close();
+                frm.Dispose();
                 frm = null;
 
                 MinimizeFootprint();
@@ -630,6 +633,7 @@ namespace PrayerTimes.Launcher
                 frmExport frm = new frmExport();
                 frm.ShowDialog();
                 frm.Close();
+                frm.Dispose();
                 frm = null;
                 MinimizeFootprint();
             }
@@ -725,6 +729,7 @@ namespace PrayerTimes.Launcher
                 frmQiblaDirection frm = new frmQiblaDirection();
                 frm.ShowDialog();
                 frm.Close();
+                frm.Dispose();
                 frm = null;
                 MinimizeFootprint();
             }
@@ -788,6 +793,7 @@ namespace PrayerTimes.Launcher
                     SetToolTip();
                 }
                 frm.Close();
+                frm.Dispose();
                 frm = null;
 
                 MinimizeFootprint();
@@ -806,6 +812,7 @@ namespace PrayerTimes.Launcher
                 frmShare frm = new frmShare();
                 frm.ShowDialog();
                 frm.Close();
+                frm.Dispose();
                 frm = null;
                 MinimizeFootprint();
             }
@@ -846,6 +853,7 @@ namespace PrayerTimes.Launcher
                 frmYearCalendar frm = new frmYearCalendar(new System.Globalization.HijriCalendar().GetYear(DateTime.Now));
                 frm.ShowDialog();
                 frm.Close();
+                frm.Dispose();
                 frm = null;
                 MinimizeFootprint();
 
@@ -881,6 +889,7 @@ namespace PrayerTimes.Launcher
                 frmAbout frm = new frmAbout();
                 frm.ShowDialog();
                 frm.Close();
+                frm.Dispose();
                 frm = null;
                 MinimizeFootprint();
             }
