@@ -92,12 +92,12 @@ namespace PrayerTimes.Settings
                     // Doubles are parsed with the current culture, and the writers format them
                     // with the current culture too. A file written under a culture that uses a
                     // comma decimal separator fails to load under one that uses a point, and the
-                    // reverse.
-                    locationConfig.Latitude = Convert.ToDouble(ini.IniReadValue("Location", "Latitude", "24.84190"));
+                    // reverse. The defaults are formatted with the current culture as well.
+                    locationConfig.Latitude = Convert.ToDouble(ini.IniReadValue("Location", "Latitude", 24.84190.ToString()));
                     // The key is spelled "Lognitude" here and in both writers. Reads and writes
                     // must keep the same spelling, or the stored longitude is silently replaced by
                     // the default.
-                    locationConfig.Longitude = Convert.ToDouble(ini.IniReadValue("Location", "Lognitude", "67.13859"));
+                    locationConfig.Longitude = Convert.ToDouble(ini.IniReadValue("Location", "Lognitude", 67.13859.ToString()));
 
                     //Screen Location
                     appConfig.DisplayX = Convert.ToInt32(ini.IniReadValue("ScreenLocation", "X", "-10"));
@@ -240,8 +240,8 @@ namespace PrayerTimes.Settings
                     //Location Settings
                     locationConfig.CountryName = ini.IniReadValue("Location", "Country", "Pakistan");
                     locationConfig.CityName = ini.IniReadValue("Location", "City", "Karachi");
-                    locationConfig.Latitude = Convert.ToDouble(ini.IniReadValue("Location", "Latitude", "24.84190"));
-                    locationConfig.Longitude = Convert.ToDouble(ini.IniReadValue("Location", "Lognitude", "67.13859"));
+                    locationConfig.Latitude = Convert.ToDouble(ini.IniReadValue("Location", "Latitude", 24.84190.ToString()));
+                    locationConfig.Longitude = Convert.ToDouble(ini.IniReadValue("Location", "Lognitude", 67.13859.ToString()));
                 }
             }
             catch
@@ -340,7 +340,7 @@ namespace PrayerTimes.Settings
                 using (iniFile ini = new iniFile(WorkingFolder + "ptc.pts"))
                 {
                     //Display Window Config
-                    displayConfig.Transparency = Convert.ToDouble(ini.IniReadValue("DisplayConfig", "Transparency", "0.5"));
+                    displayConfig.Transparency = Convert.ToDouble(ini.IniReadValue("DisplayConfig", "Transparency", 0.5.ToString()));
                     displayConfig.DescColor = Convert.ToInt32(ini.IniReadValue("DisplayConfig", "DescColor", System.Drawing.Color.Blue.ToArgb().ToString()));
                     displayConfig.BackgroundImageFile = ini.IniReadValue("DisplayConfig", "BackgroundImageFile", "Custom Image");
                     displayConfig.Background = Convert.ToInt32(ini.IniReadValue("DisplayConfig", "Background", "0"));

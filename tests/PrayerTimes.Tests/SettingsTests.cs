@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using PrayerTimes.Settings;
 using Xunit;
 
@@ -52,6 +53,20 @@ namespace PrayerTimes.Tests
             Assert.Equal(0.8, Config.displayConfig.Transparency);
             Assert.Equal("True", Config.ReadSettings("Application", "Restart", "false"));
             Assert.Equal("fallback", Config.ReadSettings("Application", "Missing", "fallback"));
+
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Workspace.Reset();
+                Assert.Equal(24.8419, Config.locationConfig.Latitude);
+                Assert.Equal(67.13859, Config.locationConfig.Longitude);
+                Assert.Equal(0.5, Config.displayConfig.Transparency);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
