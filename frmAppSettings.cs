@@ -29,22 +29,17 @@ namespace PrayerTimes
                 BackColor = Color.White;
                 foreach (var grp in this.Controls.OfType<GroupBox>())
                 {
-                    Control ctl, item;
-                    ctl = grp;
-                    foreach (var cmb in ctl.Controls.OfType<ComboBox>())
+                    foreach (var cmb in grp.Controls.OfType<ComboBox>())
                     {
-                        item = cmb;
-                        item.BackColor = Color.White;
+                        cmb.BackColor = Color.White;
                     }
-                    foreach (var dtp in ctl.Controls.OfType<DateTimePicker>())
+                    foreach (var dtp in grp.Controls.OfType<DateTimePicker>())
                     {
-                        item = dtp;
-                        ((DateTimePicker)item).CalendarMonthBackground = Color.White;
+                        dtp.CalendarMonthBackground = Color.White;
                     }
-                    foreach (var txt in ctl.Controls.OfType<TextBox>())
+                    foreach (var txt in grp.Controls.OfType<TextBox>())
                     {
-                        item = txt;
-                        item.BackColor = Color.White;
+                        txt.BackColor = Color.White;
                     }
                 }
             }
@@ -53,22 +48,17 @@ namespace PrayerTimes
                 BackColor = Color.LightGreen;
                 foreach (var grp in this.Controls.OfType<GroupBox>())
                 {
-                    Control ctl, item;
-                    ctl = grp;
-                    foreach (var cmb in ctl.Controls.OfType<ComboBox>())
+                    foreach (var cmb in grp.Controls.OfType<ComboBox>())
                     {
-                        item = cmb;
-                        item.BackColor = Color.LightGreen;
+                        cmb.BackColor = Color.LightGreen;
                     }
-                    foreach (var dtp in ctl.Controls.OfType<DateTimePicker>())
+                    foreach (var dtp in grp.Controls.OfType<DateTimePicker>())
                     {
-                        item = dtp;
-                        ((DateTimePicker)item).CalendarMonthBackground = Color.LightGreen;
+                        dtp.CalendarMonthBackground = Color.LightGreen;
                     }
-                    foreach (var txt in ctl.Controls.OfType<TextBox>())
+                    foreach (var txt in grp.Controls.OfType<TextBox>())
                     {
-                        item = txt;
-                        item.BackColor = Color.LightGreen;
+                        txt.BackColor = Color.LightGreen;
                     }
                 }
             }

@@ -319,28 +319,24 @@ namespace PrayerTimes
 
             if (Config.appConfig.AppTheme == ThemeType.White)
             {
-                // Theme Silver
+                // Theme White
                 this.BackColor = System.Drawing.Color.White;
-                // Theme Silver
+                // Theme White
                 foreach (GroupBox panelobj in this.Controls.OfType<GroupBox>())
                 {
-                    System.Windows.Forms.Control panel = panelobj;
-                    foreach (ComboBox comboboxobj in panel.Controls.OfType<ComboBox>())
+                    foreach (ComboBox comboboxobj in panelobj.Controls.OfType<ComboBox>())
                     {
-                        System.Windows.Forms.Control combobox = comboboxobj;
-                        combobox.BackColor = System.Drawing.Color.White;
+                        comboboxobj.BackColor = System.Drawing.Color.White;
                     }
 
-                    foreach (DateTimePicker datetimepicker in panel.Controls.OfType<DateTimePicker>())
+                    foreach (DateTimePicker datetimepicker in panelobj.Controls.OfType<DateTimePicker>())
                     {
-                        System.Windows.Forms.Control datetimepickerobj = datetimepicker;
-                        (datetimepickerobj as DateTimePicker).CalendarMonthBackground = System.Drawing.Color.White;
+                        datetimepicker.CalendarMonthBackground = System.Drawing.Color.White;
                     }
 
-                    foreach (TextBox textbox in panel.Controls.OfType<TextBox>())
+                    foreach (TextBox textbox in panelobj.Controls.OfType<TextBox>())
                     {
-                        System.Windows.Forms.Control textboxobj = textbox;
-                        textboxobj.BackColor = System.Drawing.Color.White;
+                        textbox.BackColor = System.Drawing.Color.White;
                     }
 
                 }
@@ -351,23 +347,19 @@ namespace PrayerTimes
                 // Theme Green
                 foreach (GroupBox panelobj in this.Controls.OfType<GroupBox>())
                 {
-                    System.Windows.Forms.Control panel = panelobj;
-                    foreach (ComboBox comboboxobj in panel.Controls.OfType<ComboBox>())
+                    foreach (ComboBox comboboxobj in panelobj.Controls.OfType<ComboBox>())
                     {
-                        System.Windows.Forms.Control combobox = comboboxobj;
-                        combobox.BackColor = System.Drawing.Color.LightGreen;
+                        comboboxobj.BackColor = System.Drawing.Color.LightGreen;
                     }
 
-                    foreach (DateTimePicker datetimepicker in panel.Controls.OfType<DateTimePicker>())
+                    foreach (DateTimePicker datetimepicker in panelobj.Controls.OfType<DateTimePicker>())
                     {
-                        System.Windows.Forms.Control datetimepickerobj = datetimepicker;
-                        (datetimepickerobj as DateTimePicker).CalendarMonthBackground = System.Drawing.Color.LightGreen;
+                        datetimepicker.CalendarMonthBackground = System.Drawing.Color.LightGreen;
                     }
 
-                    foreach (TextBox textbox in panel.Controls.OfType<TextBox>())
+                    foreach (TextBox textbox in panelobj.Controls.OfType<TextBox>())
                     {
-                        System.Windows.Forms.Control textboxobj = textbox;
-                        textboxobj.BackColor = System.Drawing.Color.LightGreen;
+                        textbox.BackColor = System.Drawing.Color.LightGreen;
                     }
 
                 }

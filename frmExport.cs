@@ -27,45 +27,36 @@ namespace PrayerTimes
             // Theme colouring reaches group boxes on the form and group boxes one level inside
             // them. Controls nested any deeper keep their designer colours. Themes other than
             // Light and Green also keep the designer colours.
-            Control control3;
             if (Config.appConfig.AppTheme == ThemeType.White)
             {
                 this.BackColor = Color.White;
-                foreach (GroupBox box in this.Controls.OfType<GroupBox>())
+                foreach (GroupBox groupBox in this.Controls.OfType<GroupBox>())
                 {
-                    control3 = box;
-                    foreach (ComboBox box2 in control3.Controls.OfType<ComboBox>())
+                    foreach (ComboBox combobox in groupBox.Controls.OfType<ComboBox>())
                     {
-                        Control control = box2;
-                        control.BackColor = Color.White;
+                        combobox.BackColor = Color.White;
                     }
-                    foreach (DateTimePicker picker in control3.Controls.OfType<DateTimePicker>())
+                    foreach (DateTimePicker datetimePicker in groupBox.Controls.OfType<DateTimePicker>())
                     {
-                        Control control2 = picker;
-                        ((DateTimePicker)control2).CalendarMonthBackground = Color.White;
+                        datetimePicker.CalendarMonthBackground = Color.White;
                     }
-                    foreach (TextBox box3 in control3.Controls.OfType<TextBox>())
+                    foreach (TextBox txtbox in groupBox.Controls.OfType<TextBox>())
                     {
-                        Control control4 = box3;
-                        control4.BackColor = Color.White;
+                        txtbox.BackColor = Color.White;
                     }
-                    foreach (GroupBox box4 in control3.Controls.OfType<GroupBox>())
+                    foreach (GroupBox innergroupbox in groupBox.Controls.OfType<GroupBox>())
                     {
-                        Control control5 = box4;
-                        foreach (ComboBox box5 in control5.Controls.OfType<ComboBox>())
+                        foreach (ComboBox combobox in innergroupbox.Controls.OfType<ComboBox>())
                         {
-                            Control control6 = box5;
-                            control6.BackColor = Color.White;
+                            combobox.BackColor = Color.White;
                         }
-                        foreach (DateTimePicker picker2 in control5.Controls.OfType<DateTimePicker>())
+                        foreach (DateTimePicker datetimePicker in innergroupbox.Controls.OfType<DateTimePicker>())
                         {
-                            Control control7 = picker2;
-                            ((DateTimePicker)control7).CalendarMonthBackground = Color.White;
+                            datetimePicker.CalendarMonthBackground = Color.White;
                         }
-                        foreach (TextBox box6 in control5.Controls.OfType<TextBox>())
+                        foreach (TextBox txtbox in innergroupbox.Controls.OfType<TextBox>())
                         {
-                            Control control8 = box6;
-                            control8.BackColor = Color.White;
+                            txtbox.BackColor = Color.White;
                         }
                     }
                 }
@@ -73,41 +64,33 @@ namespace PrayerTimes
             else if (Config.appConfig.AppTheme == ThemeType.LightGreen)
             {
                 this.BackColor = Color.LightGreen;
-                foreach (GroupBox box7 in this.Controls.OfType<GroupBox>())
+                foreach (GroupBox groupBox in this.Controls.OfType<GroupBox>())
                 {
-                    control3 = box7;
-                    foreach (ComboBox box8 in control3.Controls.OfType<ComboBox>())
+                    foreach (ComboBox combobox in groupBox.Controls.OfType<ComboBox>())
                     {
-                        Control control9 = box8;
-                        control9.BackColor = Color.LightGreen;
+                        combobox.BackColor = Color.LightGreen;
                     }
-                    foreach (DateTimePicker picker3 in control3.Controls.OfType<DateTimePicker>())
+                    foreach (DateTimePicker datetimePicker in groupBox.Controls.OfType<DateTimePicker>())
                     {
-                        Control control10 = picker3;
-                        ((DateTimePicker)control10).CalendarMonthBackground = Color.LightGreen;
+                        datetimePicker.CalendarMonthBackground = Color.LightGreen;
                     }
-                    foreach (TextBox box9 in control3.Controls.OfType<TextBox>())
+                    foreach (TextBox txtbox in groupBox.Controls.OfType<TextBox>())
                     {
-                        Control control11 = box9;
-                        control11.BackColor = Color.LightGreen;
+                        txtbox.BackColor = Color.LightGreen;
                     }
-                    foreach (GroupBox box10 in control3.Controls.OfType<GroupBox>())
+                    foreach (GroupBox innergroupbox in groupBox.Controls.OfType<GroupBox>())
                     {
-                        Control control12 = box10;
-                        foreach (ComboBox box11 in control12.Controls.OfType<ComboBox>())
+                        foreach (ComboBox combobox in innergroupbox.Controls.OfType<ComboBox>())
                         {
-                            Control control13 = box11;
-                            control13.BackColor = Color.LightGreen;
+                            combobox.BackColor = Color.LightGreen;
                         }
-                        foreach (DateTimePicker picker4 in control12.Controls.OfType<DateTimePicker>())
+                        foreach (DateTimePicker datetimePicker in innergroupbox.Controls.OfType<DateTimePicker>())
                         {
-                            Control control14 = picker4;
-                            ((DateTimePicker)control14).CalendarMonthBackground = Color.LightGreen;
+                            datetimePicker.CalendarMonthBackground = Color.LightGreen;
                         }
-                        foreach (TextBox box12 in control12.Controls.OfType<TextBox>())
+                        foreach (TextBox txtbox in innergroupbox.Controls.OfType<TextBox>())
                         {
-                            Control control15 = box12;
-                            control15.BackColor = Color.LightGreen;
+                            txtbox.BackColor = Color.LightGreen;
                         }
                     }
                 }

@@ -63,39 +63,31 @@ namespace PrayerTimes
                 this.BackColor = Color.White;
                 foreach (GroupBox groupBox in this.Controls.OfType<GroupBox>())
                 {
-                    Control parentControl = groupBox;
-                    foreach (ComboBox combobox in parentControl.Controls.OfType<ComboBox>())
+                    foreach (ComboBox combobox in groupBox.Controls.OfType<ComboBox>())
                     {
-                        Control ctrl = combobox;
-                        ctrl.BackColor = Color.White;
+                        combobox.BackColor = Color.White;
                     }
-                    foreach (DateTimePicker datetimePicker in parentControl.Controls.OfType<DateTimePicker>())
+                    foreach (DateTimePicker datetimePicker in groupBox.Controls.OfType<DateTimePicker>())
                     {
-                        Control ctrl = datetimePicker;
-                        ((DateTimePicker)ctrl).CalendarMonthBackground = Color.White;
+                        datetimePicker.CalendarMonthBackground = Color.White;
                     }
-                    foreach (TextBox txtbox in parentControl.Controls.OfType<TextBox>())
+                    foreach (TextBox txtbox in groupBox.Controls.OfType<TextBox>())
                     {
-                        Control ctrl = txtbox;
-                        ctrl.BackColor = Color.White;
+                        txtbox.BackColor = Color.White;
                     }
-                    foreach (GroupBox innergroupbox in parentControl.Controls.OfType<GroupBox>())
+                    foreach (GroupBox innergroupbox in groupBox.Controls.OfType<GroupBox>())
                     {
-                        Control innerparentControl = innergroupbox;
-                        foreach (ComboBox combobox in innerparentControl.Controls.OfType<ComboBox>())
+                        foreach (ComboBox combobox in innergroupbox.Controls.OfType<ComboBox>())
                         {
-                            Control ctrl = combobox;
-                            ctrl.BackColor = Color.White;
+                            combobox.BackColor = Color.White;
                         }
-                        foreach (DateTimePicker datetimePicker in innerparentControl.Controls.OfType<DateTimePicker>())
+                        foreach (DateTimePicker datetimePicker in innergroupbox.Controls.OfType<DateTimePicker>())
                         {
-                            Control ctrl = datetimePicker;
-                            ((DateTimePicker)ctrl).CalendarMonthBackground = Color.White;
+                            datetimePicker.CalendarMonthBackground = Color.White;
                         }
-                        foreach (TextBox txtbox in innerparentControl.Controls.OfType<TextBox>())
+                        foreach (TextBox txtbox in innergroupbox.Controls.OfType<TextBox>())
                         {
-                            Control ctrl = txtbox;
-                            ctrl.BackColor = Color.White;
+                            txtbox.BackColor = Color.White;
                         }
                     }
                 }
@@ -105,39 +97,31 @@ namespace PrayerTimes
                 this.BackColor = Color.LightGreen;
                 foreach (GroupBox groupBox in this.Controls.OfType<GroupBox>())
                 {
-                    Control parentControl = groupBox;
-                    foreach (ComboBox combobox in parentControl.Controls.OfType<ComboBox>())
+                    foreach (ComboBox combobox in groupBox.Controls.OfType<ComboBox>())
                     {
-                        Control ctrl = combobox;
-                        ctrl.BackColor = Color.LightGreen;
+                        combobox.BackColor = Color.LightGreen;
                     }
-                    foreach (DateTimePicker datetimePicker in parentControl.Controls.OfType<DateTimePicker>())
+                    foreach (DateTimePicker datetimePicker in groupBox.Controls.OfType<DateTimePicker>())
                     {
-                        Control ctrl = datetimePicker;
-                        ((DateTimePicker)ctrl).CalendarMonthBackground = Color.LightGreen;
+                        datetimePicker.CalendarMonthBackground = Color.LightGreen;
                     }
-                    foreach (TextBox txtbox in parentControl.Controls.OfType<TextBox>())
+                    foreach (TextBox txtbox in groupBox.Controls.OfType<TextBox>())
                     {
-                        Control ctrl = txtbox;
-                        ctrl.BackColor = Color.LightGreen;
+                        txtbox.BackColor = Color.LightGreen;
                     }
-                    foreach (GroupBox innergroupbox in parentControl.Controls.OfType<GroupBox>())
+                    foreach (GroupBox innergroupbox in groupBox.Controls.OfType<GroupBox>())
                     {
-                        Control innerparentControl = innergroupbox;
-                        foreach (ComboBox combobox in innerparentControl.Controls.OfType<ComboBox>())
+                        foreach (ComboBox combobox in innergroupbox.Controls.OfType<ComboBox>())
                         {
-                            Control ctrl = combobox;
-                            ctrl.BackColor = Color.LightGreen;
+                            combobox.BackColor = Color.LightGreen;
                         }
-                        foreach (DateTimePicker datetimePicker in innerparentControl.Controls.OfType<DateTimePicker>())
+                        foreach (DateTimePicker datetimePicker in innergroupbox.Controls.OfType<DateTimePicker>())
                         {
-                            Control ctrl = datetimePicker;
-                            ((DateTimePicker)ctrl).CalendarMonthBackground = Color.LightGreen;
+                            datetimePicker.CalendarMonthBackground = Color.LightGreen;
                         }
-                        foreach (TextBox txtbox in innerparentControl.Controls.OfType<TextBox>())
+                        foreach (TextBox txtbox in innergroupbox.Controls.OfType<TextBox>())
                         {
-                            Control ctrl = txtbox;
-                            ctrl.BackColor = Color.LightGreen;
+                            txtbox.BackColor = Color.LightGreen;
                         }
                     }
                 }
