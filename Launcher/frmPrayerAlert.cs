@@ -441,7 +441,7 @@ namespace PrayerTimes.Launcher
         /// This is the upper bound of the after-Maghrib window used when picking which Hijri date
         /// to show.
         /// </summary>
-        private TimeSpan lt = new TimeSpan(23, 59, 59);
+        private TimeSpan endOfDay = new TimeSpan(23, 59, 59);
         public frmPrayerAlert()
         {
             InitializeComponent();
@@ -516,7 +516,7 @@ namespace PrayerTimes.Launcher
             {
                 if (this.BackgroundImage != null) this.BackgroundImage.Dispose();
                 this.BackgroundImage = null;
-                this.BackgroundImage = (Image)(ResourceControl.BackgroundImage());
+                this.BackgroundImage = ResourceControl.BackgroundImage();
                 this.BackgroundImageLayout = ImageLayout.Stretch;
             }
             else if (Config.displayConfig.Background == PTBackground.Solid_Color)
@@ -538,7 +538,7 @@ namespace PrayerTimes.Launcher
                 }
                 else
                 {
-                    this.BackgroundImage = (Image)(ResourceControl.BackgroundImage());
+                    this.BackgroundImage = ResourceControl.BackgroundImage();
                 }
 
                 this.BackgroundImageLayout = ImageLayout.Stretch;
@@ -584,7 +584,7 @@ namespace PrayerTimes.Launcher
                 if (Config.appConfig.TimeFormat == 0)
                 {
                     lblFajr.Text = prt.FajrTime.ToString("hh:mm tt");
-                    lblsunrize.Text = prt.SunriseTime.ToString("hh:mm tt"); ;
+                    lblsunrize.Text = prt.SunriseTime.ToString("hh:mm tt");
                     lblIshraqChasht.Text = prt.IshraqChashtTime.ToString("hh:mm tt");
                     lblNoon.Text = prt.NoonTime.ToString("hh:mm tt"); 
                     lblZuhr.Text = prt.ZuhrTime.ToString("hh:mm tt");
@@ -596,7 +596,7 @@ namespace PrayerTimes.Launcher
                 else
                 {
                     lblFajr.Text = prt.FajrTime.ToString("HH:mm");
-                    lblsunrize.Text = prt.SunriseTime.ToString("HH:mm"); ;
+                    lblsunrize.Text = prt.SunriseTime.ToString("HH:mm");
                     lblIshraqChasht.Text = prt.IshraqChashtTime.ToString("HH:mm");
                     lblNoon.Text = prt.NoonTime.ToString("HH:mm"); 
                     lblZuhr.Text = prt.ZuhrTime.ToString("HH:mm");
@@ -632,7 +632,7 @@ namespace PrayerTimes.Launcher
                 }
                 // Between MaghribTime and 23:59:59, the next Hijri date is shown if HijriAtMaghrib
                 // is set.
-                if (DateTime.Now >= prt.MaghribTime && DateTime.Now.TimeOfDay <= lt)
+                if (DateTime.Now >= prt.MaghribTime && DateTime.Now.TimeOfDay <= endOfDay)
                 {
                     if (Config.appConfig.HijriAtMaghrib)
                         lblHijriDate.Text = prt.HijriDateNext;
@@ -658,12 +658,12 @@ namespace PrayerTimes.Launcher
                 }
                 else
                 {
-                    TimeDiff = (prt.NextTime != null ? prt.NextTime.GetValueOrDefault() : DateTime.Now) - DateTime.Now;
+                    TimeDiff = (prt.NextTime ?? DateTime.Now) - DateTime.Now;
                     lblCurrent.Text = "Time of " + prt.CurrentTimeOf.ToString() + " [Remaining: " + TimeDiff.ToString(@"\.hh\:mm\:ss") + "]";
                     if (Config.appConfig.TimeFormat == 0)
-                        lblNext.Text = "Next " + prt.NextTimeOf.ToString() + " at: " + (prt.NextTime != null ? prt.NextTime.GetValueOrDefault() : DateTime.Now).ToString("hh:mm tt");
+                        lblNext.Text = "Next " + prt.NextTimeOf.ToString() + " at: " + (prt.NextTime ?? DateTime.Now).ToString("hh:mm tt");
                     else
-                        lblNext.Text = "Next " + prt.NextTimeOf.ToString() + " at: " + (prt.NextTime != null ? prt.NextTime.GetValueOrDefault() : DateTime.Now).ToString("HH:mm"); 
+                        lblNext.Text = "Next " + prt.NextTimeOf.ToString() + " at: " + (prt.NextTime ?? DateTime.Now).ToString("HH:mm"); 
                 }
             }
         }
