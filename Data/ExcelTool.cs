@@ -93,11 +93,11 @@ namespace PrayerTimes.Data
                 // its calendar. The default patterns are captured before the calendar is swapped.
                 tmpCulture = "ar-sa";
                 tmpCulture = tmpCulture.ToLower();
-                CultureInfo arAE = new CultureInfo(tmpCulture);
+                CultureInfo arSA = new CultureInfo(tmpCulture);
                 HijriCalendar hijri = new HijriCalendar();
-                string _fullDateTime = arAE.DateTimeFormat.FullDateTimePattern;
-                string _longDate = arAE.DateTimeFormat.LongDatePattern;
-                string _shortDate = arAE.DateTimeFormat.ShortDatePattern;
+                string _fullDateTime = arSA.DateTimeFormat.FullDateTimePattern;
+                string _longDate = arSA.DateTimeFormat.LongDatePattern;
+                string _shortDate = arSA.DateTimeFormat.ShortDatePattern;
                 // Make the format writable.
                 dtFormat = new CultureInfo(tmpCulture, true).DateTimeFormat;
 
