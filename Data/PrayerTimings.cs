@@ -102,9 +102,9 @@ namespace PrayerTimes.Data
             {
                 var fajrTimeMinutes = Data.DataHelper.TimeToMin(FajrTime.ToString("HH:mm"));
 
-                var maghribTimeMinutes = Data.DataHelper.TimeToMin(SunsetTime.ToString("HH:mm"));
+                var sunsetTimeMinutes = Data.DataHelper.TimeToMin(SunsetTime.ToString("HH:mm"));
 
-                var getNoonTimeMinutes = (maghribTimeMinutes - ((maghribTimeMinutes - fajrTimeMinutes) / 2));
+                var getNoonTimeMinutes = (sunsetTimeMinutes - ((sunsetTimeMinutes - fajrTimeMinutes) / 2));
 
                 string getNoonTime = Data.DataHelper.MinToTime(getNoonTimeMinutes);
 
