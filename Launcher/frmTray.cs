@@ -283,27 +283,27 @@ namespace PrayerTimes.Launcher
 
                             if (Config.appConfig.Durood)
                             {
-                                IWMPMedia med2 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
-                                list.appendItem(med2);
+                                IWMPMedia startClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
+                                list.appendItem(startClip);
                             }
 
-                            IWMPMedia med3 = player.newMedia(Config.appConfig.FajrAudioFile);
-                            list.appendItem(med3);
+                            IWMPMedia prayerClip = player.newMedia(Config.appConfig.FajrAudioFile);
+                            list.appendItem(prayerClip);
 
                             if (Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med5 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
-                                list.appendItem(med5);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (Config.appConfig.Durood && !Config.appConfig.Duaa)
                             {
-                                IWMPMedia med6 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
-                                list.appendItem(med6);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (!Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med7 = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
-                                list.appendItem(med7);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
+                                list.appendItem(endClip);
                             }
                             // Volume is forced to 100 only in the Fajr branch; the other prayers
                             // play at whatever volume the player already has.
@@ -322,27 +322,27 @@ namespace PrayerTimes.Launcher
 
                             if (Config.appConfig.Durood)
                             {
-                                IWMPMedia med2 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
-                                list.appendItem(med2);
+                                IWMPMedia startClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
+                                list.appendItem(startClip);
                             }
 
-                            IWMPMedia med3 = player.newMedia(Config.appConfig.ZuhrAudioFile);
-                            list.appendItem(med3);
+                            IWMPMedia prayerClip = player.newMedia(Config.appConfig.ZuhrAudioFile);
+                            list.appendItem(prayerClip);
 
                             if (Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med5 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
-                                list.appendItem(med5);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (Config.appConfig.Durood && !Config.appConfig.Duaa)
                             {
-                                IWMPMedia med6 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
-                                list.appendItem(med6);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (!Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med7 = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
-                                list.appendItem(med7);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
+                                list.appendItem(endClip);
                             }
                             player.currentPlaylist = list;
                             player.controls.play();
@@ -358,26 +358,26 @@ namespace PrayerTimes.Launcher
 
                             if (Config.appConfig.Durood)
                             {
-                                IWMPMedia med2 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
-                                list.appendItem(med2);
+                                IWMPMedia startClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
+                                list.appendItem(startClip);
                             }
 
-                            IWMPMedia med3 = player.newMedia(Config.appConfig.AsrAudioFile);
-                            list.appendItem(med3);
+                            IWMPMedia prayerClip = player.newMedia(Config.appConfig.AsrAudioFile);
+                            list.appendItem(prayerClip);
                             if (Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med5 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
-                                list.appendItem(med5);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (Config.appConfig.Durood && !Config.appConfig.Duaa)
                             {
-                                IWMPMedia med6 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
-                                list.appendItem(med6);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (!Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med7 = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
-                                list.appendItem(med7);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
+                                list.appendItem(endClip);
                             }
                             player.currentPlaylist = list;
                             player.controls.play();
@@ -393,27 +393,27 @@ namespace PrayerTimes.Launcher
 
                             if (Config.appConfig.Durood)
                             {
-                                IWMPMedia med2 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
-                                list.appendItem(med2);
+                                IWMPMedia startClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
+                                list.appendItem(startClip);
                             }
 
-                            IWMPMedia med3 = player.newMedia(Config.appConfig.MaghribAudioFile);
-                            list.appendItem(med3);
+                            IWMPMedia prayerClip = player.newMedia(Config.appConfig.MaghribAudioFile);
+                            list.appendItem(prayerClip);
 
                             if (Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med5 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
-                                list.appendItem(med5);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (Config.appConfig.Durood && !Config.appConfig.Duaa)
                             {
-                                IWMPMedia med6 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
-                                list.appendItem(med6);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (!Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med7 = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
-                                list.appendItem(med7);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
+                                list.appendItem(endClip);
                             }
                             player.currentPlaylist = list;
                             player.controls.play();
@@ -429,27 +429,27 @@ namespace PrayerTimes.Launcher
 
                             if (Config.appConfig.Durood)
                             {
-                                IWMPMedia med2 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
-                                list.appendItem(med2);
+                                IWMPMedia startClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodStart.mp2");
+                                list.appendItem(startClip);
                             }
 
-                            IWMPMedia med3 = player.newMedia(Config.appConfig.IshaAudioFile);
-                            list.appendItem(med3);
+                            IWMPMedia prayerClip = player.newMedia(Config.appConfig.IshaAudioFile);
+                            list.appendItem(prayerClip);
 
                             if (Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med5 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
-                                list.appendItem(med5);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEndWithDua.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (Config.appConfig.Durood && !Config.appConfig.Duaa)
                             {
-                                IWMPMedia med6 = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
-                                list.appendItem(med6);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuroodEnd.mp2");
+                                list.appendItem(endClip);
                             }
                             else if (!Config.appConfig.Durood && Config.appConfig.Duaa)
                             {
-                                IWMPMedia med7 = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
-                                list.appendItem(med7);
+                                IWMPMedia endClip = player.newMedia(Config.WorkingFolder + "Audio\\DuaOnly.mp2");
+                                list.appendItem(endClip);
                             }
                             player.currentPlaylist = list;
                             player.controls.play();
