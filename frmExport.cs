@@ -26,7 +26,7 @@ namespace PrayerTimes
             this.InitializeComponent();
             // Theme colouring reaches group boxes on the form and group boxes one level inside
             // them. Controls nested any deeper keep their designer colours. Themes other than
-            // Light and Green also keep the designer colours.
+            // White and LightGreen also keep the designer colours.
             if (Config.appConfig.AppTheme == ThemeType.White)
             {
                 this.BackColor = Color.White;
