@@ -16,18 +16,15 @@ namespace PrayerTimes.Resources
             // text instead of thrown; callers must compare the result with "OK".
             try
             {
-                bool b = Directory.Exists(path);
-                if (!b) Directory.CreateDirectory(path);
+                if (!Directory.Exists(path)) Directory.CreateDirectory(path);
 
                 // The database path is joined with a leading backslash, so path must not end in
                 // one, unlike CheckUpdateAudio, which expects a trailing separator.
-                b = File.Exists(path + @"\Alquran.ptd");
                 // Existing files are never overwritten, so a stale or corrupt copy stays until
                 // deleted by hand.
-                if (!b) File.WriteAllBytes(path + @"\Alquran.ptd", Data.Alquran);
+                if (!File.Exists(path + @"\Alquran.ptd")) File.WriteAllBytes(path + @"\Alquran.ptd", Data.Alquran);
 
-                b = File.Exists(path + @"\loc.ptd");
-                if (!b) File.WriteAllBytes(path + @"\loc.ptd", Data.PrayerTimes);
+                if (!File.Exists(path + @"\loc.ptd")) File.WriteAllBytes(path + @"\loc.ptd", Data.PrayerTimes);
 
                 return "OK";
             }
@@ -47,25 +44,20 @@ namespace PrayerTimes.Resources
             {
                 // path is concatenated directly with "Audio", so it must end with a directory
                 // separator; without one the folder becomes a sibling named like "xxxAudio".
-                bool b = Directory.Exists(path + "Audio");
-                if (!b)
+                if (!Directory.Exists(path + "Audio"))
                 {
                     Directory.CreateDirectory(path + "Audio");
                 }
 
                 // Each clip is checked separately, so a run that failed partway fills in only the
                 // missing files next time.
-                b = File.Exists(path + @"Audio\DuaOnly.mp2");
-                if (!b) File.WriteAllBytes(path + @"Audio\DuaOnly.mp2", Audio.DuaOnly);
+                if (!File.Exists(path + @"Audio\DuaOnly.mp2")) File.WriteAllBytes(path + @"Audio\DuaOnly.mp2", Audio.DuaOnly);
 
-                b = File.Exists(path + @"Audio\DuroodEnd.mp2");
-                if (!b) File.WriteAllBytes(path + @"Audio\DuroodEnd.mp2", Audio.DuroodEnd);
+                if (!File.Exists(path + @"Audio\DuroodEnd.mp2")) File.WriteAllBytes(path + @"Audio\DuroodEnd.mp2", Audio.DuroodEnd);
 
-                b = File.Exists(path + @"Audio\DuroodEndWithDua.mp2");
-                if (!b) File.WriteAllBytes(path + @"Audio\DuroodEndWithDua.mp2", Audio.DuroodEndWithDua);
+                if (!File.Exists(path + @"Audio\DuroodEndWithDua.mp2")) File.WriteAllBytes(path + @"Audio\DuroodEndWithDua.mp2", Audio.DuroodEndWithDua);
 
-                b = File.Exists(path + @"Audio\DuroodStart.mp2");
-                if (!b) File.WriteAllBytes(path + @"Audio\DuroodStart.mp2", Audio.DuroodStart);
+                if (!File.Exists(path + @"Audio\DuroodStart.mp2")) File.WriteAllBytes(path + @"Audio\DuroodStart.mp2", Audio.DuroodStart);
 
                 return "OK";
             }
